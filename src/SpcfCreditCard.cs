@@ -300,9 +300,10 @@ namespace Intuit.Spc.Foundations.Primary
             Utilities.ValidateStringLength(expirationYear, 4, "expirationYear");
             Utilities.ValidateAllDigits(expirationMonth, "expirationMonth");
             Utilities.ValidateAllDigits(expirationYear, "expirationYear");
-            // The string is already known to be two digits, so this parse cannot fail. "00" and
-            // "13" are rejected by the range test.
-            int eM = Int32.Parse(expirationMonth);
+            // The string is already known to be two digits, of any script that the digit check
+            // accepts, so reading their values cannot fail. "00" and "13" are rejected by the
+            // range test.
+            int eM = (int)Char.GetNumericValue(expirationMonth[0]) * 10 + (int)Char.GetNumericValue(expirationMonth[1]);
             if (eM < 1 || eM > 12)
                 throw new SpcfIllegalArgumentException("expirationMonth is not in the int range 1 - 12");
         }

@@ -188,7 +188,7 @@ namespace Intuit.Spc.Foundations.Primary
 		/// </summary>
 		public bool IsEmpty()
 		{
-			if (mAreaCode.Length == 0 && mCountry.Length == 0 && mExchange.Length == 0 && mExchange.Length == 0 && mExtension.Length == 0)
+			if (mAreaCode.Length == 0 && mCountry.Length == 0 && mRegion.Length == 0 && mExchange.Length == 0 && mExtension.Length == 0)
 				return true;
 			return false;
 		}

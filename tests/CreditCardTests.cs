@@ -62,6 +62,8 @@ namespace Primary.Tests
 		[InlineData("Amex", "01", "2030")]
 		[InlineData(SpcfCreditCard.VisaType, "00", "2030")]
 		[InlineData(SpcfCreditCard.VisaType, "13", "2030")]
+		// Full-width digits pass the digit check, so the month's range decides.
+		[InlineData(SpcfCreditCard.VisaType, "１３", "2030")]
 		[InlineData(SpcfCreditCard.VisaType, "01", "203")]
 		public void UnknownTypeOrBadExpiryIsRejected(string type, string month, string year)
 		{
