@@ -167,7 +167,7 @@ namespace Intuit.Spc.Foundations.Primary
             // This is the Luhn check. Counting from the rightmost digit as position 1, every even
             // position is doubled, and a doubled value of 10 or more has 9 subtracted (7 doubles
             // to 14 and counts as 5). The total must be a multiple of 10.
-            int checkDigit = 0;
+            int checkSum = 0;
             int length = 0;
             Utilities.ValidateNotNull(number, "number");
             
@@ -179,22 +179,22 @@ namespace Intuit.Spc.Foundations.Primary
                 // digits it is indices 1, 3, ..., 13.
                 for (int i = length % 2; i < length; i += 2)
                 {
-                    int tmpNum = Int32.Parse(number.Substring(i, 1));
-                    int doubleNum = tmpNum * 2;
+                    int digit = Int32.Parse(number.Substring(i, 1));
+                    int doubleNum = digit * 2;
                     if (doubleNum < 10)
-                        checkDigit += doubleNum;
+                        checkSum += doubleNum;
                     else
-                        checkDigit += doubleNum - 9;
+                        checkSum += doubleNum - 9;
                 }
                 
                 // These are the remaining undoubled positions, including the rightmost check
                 // digit. Worked example "4111111111111111": doubled 8 + 7×2 = 22, undoubled 8×1 =
                 // 8, total 30, which passes.
                 for (int i = 1 - length % 2; i < length; i += 2)
-                    checkDigit += Int32.Parse(number.Substring(i, 1));
+                    checkSum += Int32.Parse(number.Substring(i, 1));
                 // Validation was already done on the lengths, so this only tests the digits. An
                 // empty string would total 0 and pass.
-                if (checkDigit % 10 != 0)
+                if (checkSum % 10 != 0)
                     throw new SpcfIllegalArgumentException("Credit Card number failed check digit mod 10 algorithm.");
             }
             catch (SpcfIllegalArgumentException e)
@@ -303,8 +303,8 @@ namespace Intuit.Spc.Foundations.Primary
             // The string is already known to be two digits, of any script that the digit check
             // accepts, so reading their values cannot fail. "00" and "13" are rejected by the
             // range test.
-            int eM = (int)Char.GetNumericValue(expirationMonth[0]) * 10 + (int)Char.GetNumericValue(expirationMonth[1]);
-            if (eM < 1 || eM > 12)
+            int month = (int)Char.GetNumericValue(expirationMonth[0]) * 10 + (int)Char.GetNumericValue(expirationMonth[1]);
+            if (month < 1 || month > 12)
                 throw new SpcfIllegalArgumentException("expirationMonth is not in the int range 1 - 12");
         }
 

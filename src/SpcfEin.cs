@@ -257,9 +257,9 @@ namespace Intuit.Spc.Foundations.Primary
                 return false;
             else if (val is SpcfEin)
             {
-                string myEin = ((SpcfEin)val).ToString();
-                string oEin = this.ToString();
-                return (myEin.Equals(oEin));
+                string oEin = ((SpcfEin)val).ToString();
+                string myEin = this.ToString();
+                return (oEin.Equals(myEin));
             }
             else
                 return false;
