@@ -497,7 +497,7 @@ namespace Intuit.Spc.Foundations.Primary
                 return false;
             else if (value is SpcfAddress)
             {
-                string addrCompareTo = ((SpcfAddress)value).ToString();
+                string addrCompareTo = value.ToString();
                 return (addrCompareTo.Equals(ToString()));
             }
             else

@@ -435,7 +435,7 @@ namespace Intuit.Spc.Foundations.Primary
             else if (value is SpcfCreditCard)
             {
                 // Cards are equal only when type, number, month and year all match as text.
-                string ccCompareTo = ((SpcfCreditCard)value).ToString();
+                string ccCompareTo = value.ToString();
                 string ccThis = this.ToString();
                 return (ccCompareTo.Equals(ccThis));
             }

@@ -257,7 +257,7 @@ namespace Intuit.Spc.Foundations.Primary
                 return false;
             else if (val is SpcfEin)
             {
-                string oEin = ((SpcfEin)val).ToString();
+                string oEin = val.ToString();
                 string myEin = this.ToString();
                 return (oEin.Equals(myEin));
             }
@@ -328,13 +328,12 @@ namespace Intuit.Spc.Foundations.Primary
         {
             set
             {
-                string ein = value;
                 // Exactly 9 characters take the all-digit path. Every other length, and null, goes
                 // to the hyphenated path, where a null fails the not-null check.
-                if (ein != null && ein.Length == 9)
-                    DoSetAllDigitEin(ein);
+                if (value != null && value.Length == 9)
+                    DoSetAllDigitEin(value);
                 else
-                    DoSetHyphenatedEin(ein);
+                    DoSetHyphenatedEin(value);
             }
         }
 	}

@@ -210,9 +210,8 @@ namespace Intuit.Spc.Foundations.Primary
 			Utilities.ValidateNotNull(o, "Object o");
 			if (o is SpcfPhone)
 			{
-				SpcfPhone phone = (SpcfPhone) o;
 				string s1 = ToString();
-				string s2 = phone.ToString();
+				string s2 = o.ToString();
 
 				// The order follows the text form, which starts with the country. Two phones
 				// therefore compare by country before any other part is looked at.
@@ -259,7 +258,7 @@ namespace Intuit.Spc.Foundations.Primary
 			{
 				// Equality is on the text form, so a phone set with a null country equals one set
 				// with "".
-				string objectString = ((SpcfPhone)value).ToString();
+				string objectString = value.ToString();
 				return objectString.Equals(ToString());
 			}
 

@@ -229,17 +229,15 @@ namespace Intuit.Spc.Foundations.Primary
 		{
 			set
 			{
-				string ssnString = value;
-	
 					// Only a length of 9 goes to the all-digit path. Null and every other length
 					// go to the hyphenated path, which throws unless the length is 11.
-					if (ssnString != null && ssnString.Length == 9)
+					if (value != null && value.Length == 9)
 					{
-						DoSetAllDigitSsn(ssnString);
+						DoSetAllDigitSsn(value);
 					}
 					else
 					{
-						DoSetHyphenatedSsn(ssnString);
+						DoSetHyphenatedSsn(value);
 					}
 			}
 		}
@@ -293,9 +291,8 @@ namespace Intuit.Spc.Foundations.Primary
 			Utilities.ValidateNotNull(o, "Object o");
 			if (o is SpcfSsn)
 			{
-				SpcfSsn ssn = (SpcfSsn) o;
 				string s1 = ToString();
-				string s2 = ssn.ToString();
+				string s2 = o.ToString();
 
 				// The comparison uses the hyphenated text. An empty SSN compares as "   -  -    ".
 				return SpcfString.CompareStrings(s1, s2);
@@ -349,7 +346,7 @@ namespace Intuit.Spc.Foundations.Primary
 			{
 				string myString = ToString();
 
-				string objectString = ((SpcfSsn)value).ToString();
+				string objectString = value.ToString();
 
 				// An empty SSN equals only another empty SSN, since both render the same blanks.
 				return myString.Equals(objectString);
