@@ -131,7 +131,7 @@ namespace Intuit.Spc.Foundations.Primary
 		public override SpcfDecimal Add(SpcfDecimal val) 
 		{
 			// The result is wrapped in a new SpcfMoney, which forces scale 2 again. For example
-			// 1.25 × 0.5 = 0.625 comes back at two places.
+			// 1.25 + 0.005 = 1.255 comes back at two places.
 			return new SpcfMoney(mDecimal.Add(val));
 		}
 
@@ -197,7 +197,7 @@ namespace Intuit.Spc.Foundations.Primary
 		/// value.
 		/// </summary>
 		/// <param name="val">The value this SpcfMoney is divided with.</param>
-		/// <param name="scale">The scale of the product. Must equal 2.</param>
+		/// <param name="scale">The scale of the quotient. Must equal 2.</param>
 		/// <param name="roundingType">The rounding type to use for this calculation.</param>
 		/// <exception cref="SpcfIllegalArgumentException">When scale is not 2.</exception>
 		public override SpcfDecimal Divide(SpcfDecimal val, int scale, 
